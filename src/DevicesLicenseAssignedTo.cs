@@ -162,6 +162,9 @@ namespace LicenseManagementConsoleGUI
             {
                 this.dataGridViewDevices.Rows.RemoveAt(0);
             }
+
+            // Mono's grid leaves the removed rows in the bound table, so empty the table too.
+            this.dataTableDevicesAssigned.Clear();
         }
 
         /// <summary>

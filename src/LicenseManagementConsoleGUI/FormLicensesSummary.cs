@@ -368,6 +368,8 @@ namespace LicenseManagementConsoleGUI {
             while (dataGridViewSummary.Rows.Count > 0) {
                 dataGridViewSummary.Rows.RemoveAt(0);
             }
+            // Mono's grid leaves the removed rows in the bound table, so empty the table too
+            dataTableLicenseSummary.Clear();
         }
 
 

@@ -35,8 +35,20 @@ namespace CS_SSAPI
         /// Computes the server's reply to a message.
         /// </summary>
         /// <param name="message">The message of a license management window.</param>
-        /// <returns>The reply: XML, or plain text for a host ID or a refusal.</returns>
+        /// <returns>The reply: XML, or plain text for a host ID, a refusal or a failure such as an unreadable certificate.</returns>
         public static string Answer(string message)
+        {
+            try
+            {
+                return Reply(message);
+            }
+            catch (Exception e)
+            {
+                return "The license server could not answer: " + e.Message;
+            }
+        }
+
+        private static string Reply(string message)
         {
             if (message == "Host ID Request")
             {

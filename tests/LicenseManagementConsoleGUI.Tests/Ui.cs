@@ -1,0 +1,199 @@
+namespace LicenseManagementConsoleGUI.Tests
+{
+    using System;
+    using System.Diagnostics;
+    using System.Linq;
+    using System.Reflection;
+    using System.Runtime.ExceptionServices;
+    using System.Threading;
+    using System.Windows.Forms;
+
+    /// <summary>
+    /// Starts the program as the suite's console does, and works its windows as a user would,
+    /// from a second thread.
+    /// </summary>
+    public class Ui
+    {
+        private const int TIMEOUT = 20000;
+
+        private static Exception windowFailure;
+
+        static Ui()
+        {
+            Application.ThreadException += (sender, e) => windowFailure = e.Exception;
+        }
+
+        /// <summary>
+        /// Runs Program.Main with the switch (none when null) while the script works the windows,
+        /// then closes what the script left open.
+        /// </summary>
+        public static void Run(string commandLine, Action<Ui> script)
+        {
+            Exception failure = null;
+            windowFailure = null;
+            Thread user = new Thread(() =>
+            {
+                Ui ui = new Ui();
+                try
+                {
+                    script(ui);
+                }
+                catch (Exception e)
+                {
+                    failure = e;
+                }
+                ui.CloseAll();
+            });
+            user.IsBackground = true;
+            user.Start();
+
+            string[] args = commandLine == null ? new string[0] : new[] { commandLine };
+            typeof(FormServerID).Assembly.EntryPoint.Invoke(null, new object[] { args });
+            user.Join(TIMEOUT);
+
+            if (windowFailure != null || failure != null)
+            {
+                ExceptionDispatchInfo.Capture(windowFailure ?? failure).Throw();
+            }
+        }
+
+        /// <summary>
+        /// Reads a private field of a window or a dialog.
+        /// </summary>
+        public static T Field<T>(object owner, string name)
+        {
+            for (Type type = owner.GetType(); type != null; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+                if (field != null)
+                {
+                    return (T)field.GetValue(owner);
+                }
+            }
+            throw new MissingFieldException(owner.GetType().Name, name);
+        }
+
+        /// <summary>
+        /// Waits for the open window with the title.
+        /// </summary>
+        public Form Window(string title)
+        {
+            return this.Wait(() => Forms().LastOrDefault(f => f.Text == title), "a window titled \"" + title + "\"");
+        }
+
+        /// <summary>
+        /// Waits for the open window of the type.
+        /// </summary>
+        public T Window<T>() where T : Form
+        {
+            return this.Wait(() => Forms().OfType<T>().LastOrDefault(), "a " + typeof(T).Name);
+        }
+
+        /// <summary>
+        /// Waits for the window of the type to open and finish talking to the license server.
+        /// </summary>
+        public T Ready<T>() where T : Form
+        {
+            T window = this.Window<T>();
+            this.WaitUntil(() => window.Visible && !Field<bool>(window, "updateInProgress"), "the " + typeof(T).Name + " to be ready");
+            return window;
+        }
+
+        /// <summary>
+        /// Runs the function on the windows' thread and returns what it returns.
+        /// </summary>
+        public T On<T>(Func<T> function)
+        {
+            return (T)this.Window<Form>().Invoke(function);
+        }
+
+        /// <summary>
+        /// Starts the action on the windows' thread without waiting for it, so that a dialog it opens stays open.
+        /// </summary>
+        public void Start(Action action)
+        {
+            this.Window<Form>().BeginInvoke(action);
+        }
+
+        /// <summary>
+        /// Clicks a menu item of the window, by its field name.
+        /// </summary>
+        public void Click(Form window, string menuItem)
+        {
+            this.Start(() => Field<ToolStripItem>(window, menuItem).PerformClick());
+        }
+
+        /// <summary>
+        /// Waits for the message box with the caption, answers it and returns what it said.
+        /// </summary>
+        public string Answer(string caption, DialogResult answer)
+        {
+            Form box = this.Window(caption);
+            string text = this.On(() => Field<string>(box, "msgbox_text"));
+            this.Start(() => box.DialogResult = answer);
+            this.WaitUntil(() => box.IsDisposed || !box.Visible, "the message box to close");
+            return text;
+        }
+
+        /// <summary>
+        /// Waits for the file dialog to open, types the file name in it and presses its Open or Save button.
+        /// </summary>
+        public void Choose(FileDialog dialog, string fileName)
+        {
+            Form form = Field<Form>(dialog, "form");
+            this.WaitUntil(() => form.Visible, "the dialog " + dialog.Title);
+            this.Start(() =>
+            {
+                Field<ComboBox>(dialog, "fileNameComboBox").Text = fileName;
+                Field<Button>(dialog, "openSaveButton").PerformClick();
+            });
+            this.WaitUntil(() => !form.Visible, "the dialog " + dialog.Title + " to close");
+        }
+
+        /// <summary>
+        /// Waits until the condition, checked on the windows' thread, holds.
+        /// </summary>
+        public void WaitUntil(Func<bool> condition, string what)
+        {
+            this.Wait(() => this.On(condition) ? string.Empty : null, what);
+        }
+
+        private T Wait<T>(Func<T> find, string what) where T : class
+        {
+            Stopwatch clock = Stopwatch.StartNew();
+            while (clock.ElapsedMilliseconds < TIMEOUT)
+            {
+                T found = find();
+                if (found != null)
+                {
+                    return found;
+                }
+                Thread.Sleep(50);
+            }
+            throw new TimeoutException("Waited in vain for " + what + ".");
+        }
+
+        private static Form[] Forms()
+        {
+            try
+            {
+                return Application.OpenForms.Cast<Form>().Where(f => !f.IsDisposed).ToArray();
+            }
+            catch (InvalidOperationException)
+            {
+                return new Form[0];
+            }
+        }
+
+        private void CloseAll()
+        {
+            Stopwatch clock = Stopwatch.StartNew();
+            for (Form[] open = Forms(); open.Length > 0 && clock.ElapsedMilliseconds < TIMEOUT; open = Forms())
+            {
+                Form last = open.Last();
+                last.BeginInvoke(new Action(() => last.Close()));
+                Thread.Sleep(100);
+            }
+        }
+    }
+}
