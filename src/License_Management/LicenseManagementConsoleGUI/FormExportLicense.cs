@@ -1394,7 +1394,8 @@ namespace LicenseManagementConsoleGUI
                     }
                     else
                     {
-                        dataGridViewExport.Rows.Remove(row);
+                        // Mono's grid leaves a removed row in the bound table, so remove it from the table.
+                        dataTableExport.Rows.Remove(((DataRowView)row.DataBoundItem).Row);
                     }
                 }
             }

@@ -42,8 +42,8 @@ namespace LicenseManagementConsoleGUI
             // 
             // comboBoxVersions
             // 
-            this.comboBoxVersions.DataSource = this.dataSetVersions;
-            this.comboBoxVersions.DisplayMember = "TableVersions.ColumnDisplay";
+            this.comboBoxVersions.DataSource = this.dataTableVersions;
+            this.comboBoxVersions.DisplayMember = "ColumnDisplay";
             this.comboBoxVersions.FormattingEnabled = true;
             this.comboBoxVersions.Location = new System.Drawing.Point(8, 32);
             this.comboBoxVersions.Name = "comboBoxVersions";
