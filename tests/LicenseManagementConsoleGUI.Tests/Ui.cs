@@ -1,12 +1,14 @@
 namespace LicenseManagementConsoleGUI.Tests
 {
     using System;
+    using System.Collections.Concurrent;
     using System.Diagnostics;
     using System.Linq;
     using System.Reflection;
     using System.Runtime.ExceptionServices;
     using System.Threading;
     using System.Windows.Forms;
+    using Xunit;
 
     /// <summary>
     /// Starts the program as the suite's console does, and works its windows as a user would,
@@ -16,11 +18,26 @@ namespace LicenseManagementConsoleGUI.Tests
     {
         private const int TIMEOUT = 20000;
 
+        /// <summary>
+        /// The program's runs, one after another on one thread, as Mono's windows want.
+        /// </summary>
+        private static readonly BlockingCollection<Action> runs = new BlockingCollection<Action>();
+
         private static Exception windowFailure;
 
         static Ui()
         {
             Application.ThreadException += (sender, e) => windowFailure = e.Exception;
+            Thread windowsThread = new Thread(() =>
+            {
+                foreach (Action run in runs.GetConsumingEnumerable())
+                {
+                    run();
+                }
+            });
+            windowsThread.IsBackground = true;
+            windowsThread.SetApartmentState(ApartmentState.STA);
+            windowsThread.Start();
         }
 
         /// <summary>
@@ -29,31 +46,35 @@ namespace LicenseManagementConsoleGUI.Tests
         /// </summary>
         public static void Run(string commandLine, Action<Ui> script)
         {
-            Exception failure = null;
             windowFailure = null;
-            Thread user = new Thread(() =>
+            ManualResetEvent ended = new ManualResetEvent(false);
+            string[] args = commandLine == null ? new string[0] : new[] { commandLine };
+            runs.Add(() =>
             {
-                Ui ui = new Ui();
                 try
                 {
-                    script(ui);
+                    typeof(FormServerID).Assembly.EntryPoint.Invoke(null, new object[] { args });
                 }
                 catch (Exception e)
                 {
-                    failure = e;
+                    windowFailure = e;
                 }
-                ui.CloseAll();
+                ended.Set();
             });
-            user.IsBackground = true;
-            user.Start();
 
-            string[] args = commandLine == null ? new string[0] : new[] { commandLine };
-            typeof(FormServerID).Assembly.EntryPoint.Invoke(null, new object[] { args });
-            user.Join(TIMEOUT);
-
-            if (windowFailure != null || failure != null)
+            Ui ui = new Ui();
+            try
             {
-                ExceptionDispatchInfo.Capture(windowFailure ?? failure).Throw();
+                script(ui);
+            }
+            finally
+            {
+                ui.CloseAll();
+                Assert.True(ended.WaitOne(TIMEOUT), "The program did not end.");
+            }
+            if (windowFailure != null)
+            {
+                ExceptionDispatchInfo.Capture(windowFailure).Throw();
             }
         }
 
@@ -131,7 +152,7 @@ namespace LicenseManagementConsoleGUI.Tests
             Form box = this.Window(caption);
             string text = this.On(() => Field<string>(box, "msgbox_text"));
             this.Start(() => box.DialogResult = answer);
-            this.WaitUntil(() => box.IsDisposed || !box.Visible, "the message box to close");
+            this.Wait(() => box.IsDisposed || !box.Visible ? box : null, "the message box to close");
             return text;
         }
 
