@@ -14,8 +14,7 @@ namespace LicenseManagementConsoleGUI.Tests
         /// </summary>
         private static string[] Rows(Ui ui, Form window)
         {
-            return ui.On(() => Grid(window).Rows.Cast<DataGridViewRow>()
-                .Select(r => string.Join("|", r.Cells.Cast<DataGridViewCell>().Select(c => c.Value))).ToArray());
+            return ui.Rows(window, "dataGridViewDevices");
         }
 
         private static DataGridView Grid(Form window)

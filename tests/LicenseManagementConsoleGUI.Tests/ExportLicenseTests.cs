@@ -34,8 +34,7 @@ namespace LicenseManagementConsoleGUI.Tests
         /// </summary>
         private static string[] Rows(Ui ui, Form window)
         {
-            return ui.On(() => Ui.Field<DataGridView>(window, "dataGridViewExport").Rows.Cast<DataGridViewRow>()
-                .Select(r => string.Join("|", r.Cells.Cast<DataGridViewCell>().Select(c => c.Value))).ToArray());
+            return ui.Rows(window, "dataGridViewExport");
         }
 
         private static string Text(Ui ui, Form window, string label)

@@ -137,6 +137,15 @@ namespace LicenseManagementConsoleGUI.Tests
         }
 
         /// <summary>
+        /// Reads the rows of a grid of the window, by its field name, each as its cells' values joined by "|".
+        /// </summary>
+        public string[] Rows(Form window, string grid)
+        {
+            return this.On(() => Field<DataGridView>(window, grid).Rows.Cast<DataGridViewRow>()
+                .Select(r => string.Join("|", r.Cells.Cast<DataGridViewCell>().Select(c => c.Value))).ToArray());
+        }
+
+        /// <summary>
         /// Clicks a menu item of the window, by its field name.
         /// </summary>
         public void Click(Form window, string menuItem)
