@@ -27,15 +27,7 @@ namespace LicenseManagementConsoleGUI.Tests
         /// </summary>
         private static void Remove(Ui ui, Form window, params string[] devices)
         {
-            ui.On(() =>
-            {
-                Grid(window).ClearSelection();
-                foreach (DataGridViewRow row in Grid(window).Rows)
-                {
-                    row.Selected = devices.Contains((string)row.Cells[0].Value);
-                }
-                return true;
-            });
+            ui.Select(window, "dataGridViewDevices", devices);
             ui.Click(window, "removeToolStripMenuItem");
         }
 

@@ -159,14 +159,7 @@ namespace LicenseManagementConsoleGUI.Tests
             {
                 Form window = Choose(ui, 0);
                 Load(ui, window, csv);
-                ui.On(() =>
-                {
-                    foreach (DataGridViewRow row in Ui.Field<DataGridView>(window, "dataGridViewExport").Rows)
-                    {
-                        row.Selected = (string)row.Cells[0].Value != "CSV-2";
-                    }
-                    return true;
-                });
+                ui.Select(window, "dataGridViewExport", "DEV-2", "CSV-1", "CSV-3");
                 ui.Click(window, "removeSelectedUniqueIdToolStripMenuItem");
                 Assert.StartsWith("Some of the licenses you selected have already been exported", ui.Answer("Cannot Remove Exported Licenses", DialogResult.OK));
                 Assert.Equal(new[] { "DEV-2|True|Computer|CK|CK70", "CSV-2|False|Computer|CK|CK72" }, Rows(ui, window));

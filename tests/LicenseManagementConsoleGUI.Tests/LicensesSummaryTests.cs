@@ -32,16 +32,6 @@ namespace LicenseManagementConsoleGUI.Tests
             return Ui.Field<DataGridView>(window, "dataGridViewSummary");
         }
 
-        private static void Select(Ui ui, Form window, string product)
-        {
-            ui.On(() =>
-            {
-                Grid(window).ClearSelection();
-                Grid(window).Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[0].Value == product).Selected = true;
-                return true;
-            });
-        }
-
         [Fact]
         public void ServerViewListsEveryLicenceWithItsCountsAndMaintenanceStatus()
         {
@@ -131,7 +121,7 @@ namespace LicenseManagementConsoleGUI.Tests
                 Form window = ui.Ready<FormLicensesSummary>();
                 Assert.Equal("Device License Summary for DEV-1", window.Text);
                 Assert.Equal(new[] { SCANNER + "False|False", PRINTER + "False|False" }, Rows(ui, window));
-                Select(ui, window, "Printer.t");
+                ui.Select(window, "dataGridViewSummary", "Printer.t");
                 ui.Click(window, "removeSelectedLicensesToolStripMenuItem");
                 Assert.Equal("Are you sure you wish to remove this license from this device?", ui.Answer("Confirmation", DialogResult.Yes));
                 ui.WaitUntil(() => Grid(window).Rows.Count == 1, "the refreshed list");
@@ -146,7 +136,7 @@ namespace LicenseManagementConsoleGUI.Tests
             {
                 Form window = ui.Ready<FormLicensesSummary>();
                 Assert.Equal(new[] { "Scanner.d|Permanent|" + CURRENT + "|Current|5|3|False|True" }, Rows(ui, window));
-                Select(ui, window, "Scanner.d");
+                ui.Select(window, "dataGridViewSummary", "Scanner.d");
                 ui.Click(window, "removeSelectedLicensesToolStripContextMenuItem");
                 Assert.StartsWith("Please select at least one non-exported license", ui.Answer("No Valid Rows Selected", DialogResult.OK));
                 Assert.Equal(1, ui.On(() => Grid(window).Rows.Count));
@@ -160,7 +150,7 @@ namespace LicenseManagementConsoleGUI.Tests
             {
                 Form window = ui.Ready<FormLicensesSummary>();
                 this.Devices("<DeviceLicense Device='DEV-1' Feature='Scanner.d' Version='" + CURRENT + "' Expiration='Permanent' Exported='false' />");
-                Select(ui, window, "Printer.t");
+                ui.Select(window, "dataGridViewSummary", "Printer.t");
                 ui.Click(window, "removeSelectedLicensesToolStripMenuItem");
                 ui.Answer("Confirmation", DialogResult.Yes);
                 Assert.Contains("[Printer.t " + CURRENT + " Permanent] could not be removed from DEV-1 because: the device does not hold this license",

@@ -146,6 +146,21 @@ namespace LicenseManagementConsoleGUI.Tests
         }
 
         /// <summary>
+        /// Selects just the rows of a grid of the window, by its field name, whose first cell is one of the keys.
+        /// </summary>
+        public void Select(Form window, string grid, params string[] keys)
+        {
+            this.On(() =>
+            {
+                foreach (DataGridViewRow row in Field<DataGridView>(window, grid).Rows)
+                {
+                    row.Selected = keys.Contains((string)row.Cells[0].Value);
+                }
+                return true;
+            });
+        }
+
+        /// <summary>
         /// Clicks a menu item of the window, by its field name.
         /// </summary>
         public void Click(Form window, string menuItem)
