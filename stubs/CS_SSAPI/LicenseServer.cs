@@ -344,7 +344,7 @@ namespace CS_SSAPI
 
         /// <summary>
         /// Runs work on the server's state, holding the state file so that no other request changes it
-        /// meanwhile, and saves what the work changed.
+        /// meanwhile, and saves the state when the work changed it.
         /// </summary>
         private static T WithState<T>(Func<XElement, T> work)
         {
@@ -354,9 +354,13 @@ namespace CS_SSAPI
                 using (FileStream stream = new FileStream(path, FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.None))
                 {
                     XElement state = stream.Length == 0 ? new XElement("LicenseServerState") : XElement.Load(stream);
+                    string before = state.ToString();
                     T result = work(state);
-                    stream.SetLength(0);
-                    state.Save(stream);
+                    if (state.ToString() != before)
+                    {
+                        stream.SetLength(0);
+                        state.Save(stream);
+                    }
                     return result;
                 }
             }
