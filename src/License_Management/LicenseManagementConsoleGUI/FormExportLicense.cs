@@ -605,6 +605,7 @@ namespace LicenseManagementConsoleGUI
             {
                 closeAfterExport = false;
             }
+            registryKeyApplication.Close();
     
         }
         #endregion
@@ -772,8 +773,9 @@ namespace LicenseManagementConsoleGUI
                         // No possible version-expiration pairs to export with.
                         if (verExList.Count == 0)
                         {
-                            MessageBox.Show(this, "There license server reported that there were no versions of this license available.", "No versions", 
-                                    MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            this.BeginInvoke(this.delegateThatDisplaysMessageBox,
+                                    new object[] { "There license server reported that there were no versions of this license available.", "No versions", MessageBoxIcon.Error });
+                            this.BeginInvoke(new HandlerMiscUpdates(this.feedbackReady));
                         }
                         // One version-expiration pair, so naturally, no need to bother the user to make a selection.
                         else if (verExList.Count == 1)
@@ -810,7 +812,7 @@ namespace LicenseManagementConsoleGUI
                                          new object[] { message, "Error", MessageBoxIcon.Error });
                     }
                 }
-                catch (XmlException )
+                catch (Exception )
                 {
                     String message = "The response from the license server cannot be parsed.\r\n" +
                     "Therefore, this tool does not have enough information to continue.\r\n" +
@@ -876,6 +878,7 @@ namespace LicenseManagementConsoleGUI
                                 }
                                 line = sr.ReadLine();
                             }
+                            sr.Close();
                         }
                         // Device lists saved as XML.
                         else if (fi.Extension == ".xml")
@@ -1572,7 +1575,7 @@ namespace LicenseManagementConsoleGUI
                     String xmlDataSet = node.OuterXml;
                     this.BeginInvoke(this.delegateThatUpdatesTable, new object[] { xmlDataSet });
                 }
-                catch (XmlException )
+                catch (Exception )
                 {
                     String message = "The response from the license server cannot be parsed.\r\n" +
                     "Response: " + response;
@@ -1580,6 +1583,7 @@ namespace LicenseManagementConsoleGUI
                     // Inform the user of the situation.
                     this.BeginInvoke(this.delegateThatDisplaysMessageBox,
                                      new object[] { message, "Error", MessageBoxIcon.Error });
+                    this.BeginInvoke(new HandlerMiscUpdates(this.feedbackReady));
                 }
             }
         }
