@@ -354,6 +354,8 @@ namespace LicenseManagementConsoleGUI
         /// <param name="iar">The interface asynch result.</param>
         private void callBackTableDataRequest(IAsyncResult iar)
         {
+            this.endRequest(delegate { this.threadThatRequestsDeviceTable.EndInvoke(iar); });
+
             // Update the GUI with a delegate.
             this.BeginInvoke(this.delegateThatUpdatesDeviceTable);
         }
@@ -364,8 +366,27 @@ namespace LicenseManagementConsoleGUI
         /// <param name="iar">The interface asynch result.</param>
         private void callBackRemoveRequest(IAsyncResult iar)
         {
+            this.endRequest(delegate { this.threadThatRequestsLicenseRemove.EndInvoke(iar); });
+
             // Update the GUI with a delegate.
             this.BeginInvoke(this.delegateThatUpdatesDeviceTable);
+        }
+
+        /// <summary>
+        /// Method that ends a request to the license server, and tells the user when it failed.
+        /// </summary>
+        /// <param name="endInvoke">Ends the request.</param>
+        private void endRequest(HandlerGuiUpdates endInvoke)
+        {
+            try
+            {
+                endInvoke();
+            }
+            catch (Exception e)
+            {
+                this.BeginInvoke(this.delegateThatDisplaysMessage, "The request to the license " +
+                    "server failed.\r\n\r\nReason: " + e.Message, "Error", MessageBoxIcon.Hand);
+            }
         }
 
         /// <summary>

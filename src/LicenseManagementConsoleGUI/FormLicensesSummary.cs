@@ -125,6 +125,7 @@ namespace LicenseManagementConsoleGUI {
                             this.Height = value;
                         }
                     }
+                    key.Close();
                 }
             } catch (Exception) {
             }
@@ -154,6 +155,7 @@ namespace LicenseManagementConsoleGUI {
                     } else {
                         warnOnDisplacedDeviceToolStripMenuItem.Checked = true;
                     }
+                    key.Close();
                 }
             } catch (Exception) {
             }
@@ -358,6 +360,8 @@ namespace LicenseManagementConsoleGUI {
         }
 
         private void callBackReread(IAsyncResult iar) {
+            endRequest(delegate { threadThatRequestsReread.EndInvoke(iar); });
+
             // refresh the form
             this.BeginInvoke(delegateThatUpdatesTheGui);
         }
@@ -390,7 +394,7 @@ namespace LicenseManagementConsoleGUI {
         }
 
         private void exitToolStripMenuItem_Click(object sender, EventArgs e) {
-            Dispose();
+            Close();
         }
 
         private String parseDeviceId() {
@@ -470,6 +474,8 @@ namespace LicenseManagementConsoleGUI {
         }
 
         private void callBackRemoveRequest(IAsyncResult iar) {
+            endRequest(delegate { threadThatRequestsRemove.EndInvoke(iar); });
+
             // refresh the form
             this.BeginInvoke(delegateThatUpdatesTheGui);
         }
@@ -522,6 +528,17 @@ namespace LicenseManagementConsoleGUI {
         }
 
         private void callbackSendNotify(IAsyncResult iar) {
+            endRequest(delegate { threadThatSendsNotify.EndInvoke(iar); });
+        }
+
+        // ends a request to the license server, telling the user when it failed
+        private void endRequest(HandlerUpdates endInvoke) {
+            try {
+                endInvoke();
+            } catch (Exception e) {
+                this.BeginInvoke(delegateThatDisplaysMessage, "The request to the license server failed.\r\n\r\nReason: " + e.Message,
+                                 "Error", MessageBoxIcon.Error);
+            }
         }		
 
 		// this function handles when the form is first shown...
@@ -561,6 +578,8 @@ namespace LicenseManagementConsoleGUI {
 		}
 
 		private void callBackTableDataRequest(IAsyncResult iar) {
+            endRequest(delegate { threadThatRequestsTableData.EndInvoke(iar); });
+
             // refresh the form
             this.BeginInvoke(delegateThatUpdatesTheGui);
 		}
@@ -684,6 +703,7 @@ namespace LicenseManagementConsoleGUI {
 
                 key.SetValue(REGISTRY_VALUE_WIDTH, this.Width);
                 key.SetValue(REGISTRY_VALUE_HEIGHT, this.Height);
+                key.Close();
             } catch (Exception) {
             }
         }
@@ -701,6 +721,7 @@ namespace LicenseManagementConsoleGUI {
                 } else {
                     key.SetValue(REGISTRY_VALUE_WARN_ON_MISSING_CONFIGLET, 0, RegistryValueKind.DWord);
                 }
+                key.Close();
             } catch (Exception) {
             }
         }
@@ -718,6 +739,7 @@ namespace LicenseManagementConsoleGUI {
                 } else {
                     key.SetValue(REGISTRY_VALUE_WARN_ON_ROGUE_DEVICE, 0, RegistryValueKind.DWord);
                 }
+                key.Close();
             } catch (Exception) {
             }
         }
