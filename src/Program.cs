@@ -42,19 +42,19 @@ namespace LicenseManagementConsoleGUI
             }
             else if (command.StartsWith("/export"))  // export license certificate
             {
-                string fullPath = command.Substring(command.IndexOf(":") + 1);
+                string feature = command.Substring(command.IndexOf(":") + 1);
 
-                if (!fullPath.EndsWith(".t") && !fullPath.EndsWith(".d"))
+                if (!feature.EndsWith(".t") && !feature.EndsWith(".d"))
                 {
-                    MessageBox.Show(fullPath + " cannot be exported.  Only licenses that end in .d may be exported.", "Cannot Export License", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(feature + " cannot be exported.  Only licenses that end in .d may be exported.", "Cannot Export License", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
-                Application.Run(new FormExportLicense(fullPath));
+                Application.Run(new FormExportLicense(feature));
             }
             else if (command.StartsWith("/assigned"))  // see devices license is assigned to
             {
-                string serialNumber = command.Substring(command.IndexOf(":") + 1);
-                Application.Run(new FormDevicesLicenseAssignedTo(serialNumber));
+                string feature = command.Substring(command.IndexOf(":") + 1);
+                Application.Run(new FormDevicesLicenseAssignedTo(feature));
             }
             else if (command.StartsWith("/renew"))  // renew maintenance on license
             {
