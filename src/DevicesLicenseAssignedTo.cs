@@ -175,14 +175,13 @@ namespace LicenseManagementConsoleGUI
         private void formDevicesLicenseAssignedTo_threadThatRequestsDeviceTable(string feature)
         {
             // Open the connection and initiate the command, and then close the connection.
-            SsapiHelper ssapiPIpe = new SsapiHelper();
-            string query = null;
+            SsapiHelper ssapiPipe = new SsapiHelper();
 
             // Build the string
-            query = "<DevicesAssignedToLicense Instance=\"" + SecurityElement.Escape(feature) +
+            string query = "<DevicesAssignedToLicense Instance=\"" + SecurityElement.Escape(feature) +
                 "\"></DevicesAssignedToLicense>";
-            string response = ssapiPIpe.requestInfo(query);
-            ssapiPIpe.closeConnection();
+            string response = ssapiPipe.requestInfo(query);
+            ssapiPipe.closeConnection();
 
             // Load the response string into an XML document.
             XmlDocument doc = new XmlDocument();
@@ -197,12 +196,11 @@ namespace LicenseManagementConsoleGUI
                 if (response != string.Empty)
                 {
                     // Find the xml structure of the table and save that structure.
-                    XmlNode node1 = doc.SelectSingleNode(
+                    XmlNode dataSetNode = doc.SelectSingleNode(
                         "//DevicesAssignedToLicense/DataSetDevicesAssigned");
-                    if (node1 != null)
+                    if (dataSetNode != null)
                     {
-                        string xml = node1.OuterXml;
-                        this.xmlDataSetDevices = xml;
+                        this.xmlDataSetDevices = dataSetNode.OuterXml;
                     }
                 }
             }
@@ -213,7 +211,7 @@ namespace LicenseManagementConsoleGUI
                     "parsed.\r\n\r\nRespone: " + response;
                 string title = "Error";
                 this.BeginInvoke(this.delegateThatDisplaysMessage, text, title,
-                    MessageBoxIcon.Hand);
+                    MessageBoxIcon.Error);
             }
         }
 
@@ -333,7 +331,7 @@ namespace LicenseManagementConsoleGUI
                 MessageBox.Show(this, "The license feature has already been " +
                     "exported to the device(s) you selected and cannot be " +
                     "removed.", "Cannot Remove Exported Licenses",
-                    MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -385,7 +383,7 @@ namespace LicenseManagementConsoleGUI
             catch (Exception e)
             {
                 this.BeginInvoke(this.delegateThatDisplaysMessage, "The request to the license " +
-                    "server failed.\r\n\r\nReason: " + e.Message, "Error", MessageBoxIcon.Hand);
+                    "server failed.\r\n\r\nReason: " + e.Message, "Error", MessageBoxIcon.Error);
             }
         }
 
@@ -500,9 +498,9 @@ namespace LicenseManagementConsoleGUI
             string message)
         {
             // Open the connection and initiate the command, and then close the connection.
-            SsapiHelper ssapiPIpe = new SsapiHelper();
-            string response = ssapiPIpe.requestInfo(message);
-            ssapiPIpe.closeConnection();
+            SsapiHelper ssapiPipe = new SsapiHelper();
+            string response = ssapiPipe.requestInfo(message);
+            ssapiPipe.closeConnection();
 
             // Load the response string into an XML document.
             XmlDocument doc = new XmlDocument();
@@ -517,30 +515,29 @@ namespace LicenseManagementConsoleGUI
                 if (response != string.Empty)
                 {
                     // Find the xml structure of the table and save that structure.
-                    XmlNode node1 = doc.SelectSingleNode(
+                    XmlNode dataSetNode = doc.SelectSingleNode(
                         "//DevicesAssignedToLicense/DataSetDevicesAssigned");
-                    if (node1 != null)
+                    if (dataSetNode != null)
                     {
-                        string xml = node1.OuterXml;
-                        xmlDataSetDevices = xml;
+                        this.xmlDataSetDevices = dataSetNode.OuterXml;
                     }
 
                     // Determine if there were any errors.
-                    XmlNode node2 = doc.SelectSingleNode(
+                    XmlNode errorsNode = doc.SelectSingleNode(
                         "//DevicesAssignedToLicense/Errors");
-                    if (node2 != null)
+                    if (errorsNode != null)
                     {
                         // Parse out the xml structure
                         string log = string.Empty;
                         XmlNodeList errors = doc.SelectNodes(
                             "//DevicesAssignedToLicense/Errors/RemoveError");
-                        foreach (XmlNode feature in errors)
+                        foreach (XmlNode errorNode in errors)
                         {
-                            // Get the values for this persistence element.
-                            XmlAttribute id = feature.Attributes["UniqueId"];
-                            XmlAttribute version = feature.Attributes["Version"];
-                            XmlAttribute expiration = feature.Attributes["Expiration"];
-                            string error = feature.InnerText;
+                            // Get the values for this error element.
+                            XmlAttribute id = errorNode.Attributes["UniqueId"];
+                            XmlAttribute version = errorNode.Attributes["Version"];
+                            XmlAttribute expiration = errorNode.Attributes["Expiration"];
+                            string error = errorNode.InnerText;
 
                             // Create the log entries
                             string entry = "[" + this.feature + " " + version.Value + 
@@ -556,7 +553,7 @@ namespace LicenseManagementConsoleGUI
                         string title = "Some Licenses Not Removed";
 
                         this.BeginInvoke(this.delegateThatDisplaysMessage, text,
-                            title, MessageBoxIcon.Exclamation);
+                            title, MessageBoxIcon.Warning);
                     }
                 }
             }
@@ -567,7 +564,7 @@ namespace LicenseManagementConsoleGUI
                     "Response: " + response;
                 string title = "Error";
                 this.BeginInvoke(this.delegateThatDisplaysMessage, text, title,
-                    MessageBoxIcon.Hand);
+                    MessageBoxIcon.Error);
             }
         }
 
