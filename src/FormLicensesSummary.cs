@@ -112,8 +112,7 @@ namespace LicenseManagementConsoleGUI {
                         if (previousWidth is int) {
                             this.Width = (int)previousWidth;
                         } else if (previousWidth is string) {
-                            int value = Convert.ToInt32((string)previousWidth);
-                            this.Width = value;
+                            this.Width = Convert.ToInt32((string)previousWidth);
                         }
                     }
 
@@ -121,8 +120,7 @@ namespace LicenseManagementConsoleGUI {
                         if (previousHeight is int) {
                             this.Height = (int)previousHeight;
                         } else if (previousHeight is string) {
-                            int value = Convert.ToInt32((string)previousHeight);
-                            this.Height = value;
+                            this.Height = Convert.ToInt32((string)previousHeight);
                         }
                     }
                     key.Close();
@@ -205,8 +203,7 @@ namespace LicenseManagementConsoleGUI {
                     XmlNode licenseSummaryRoot = response.SelectSingleNode("//LicenseSummary/DataSetLicenseSummary");
 
                     if (licenseSummaryRoot != null) {
-                        String dataTableResult = licenseSummaryRoot.OuterXml;
-                        dataTableXml = dataTableResult;
+                        dataTableXml = licenseSummaryRoot.OuterXml;
                     }
                 }
             } catch (XmlException) {
@@ -239,8 +236,7 @@ namespace LicenseManagementConsoleGUI {
                     XmlNode licenseSummaryRoot = response.SelectSingleNode("//LicenseSummary/DataSetLicenseSummary");
 
                     if (licenseSummaryRoot != null) {
-                        String dataTableResult = licenseSummaryRoot.OuterXml;
-                        dataTableXml = dataTableResult;
+                        dataTableXml = licenseSummaryRoot.OuterXml;
                     }
 
                     XmlNode errorNode = response.SelectSingleNode("//LicenseSummary/Errors/RemoveError");
@@ -281,22 +277,20 @@ namespace LicenseManagementConsoleGUI {
 
         private void FormLicensesSummary_threadThatRequestsTableData() {
             SsapiHelper comLibrary = new SsapiHelper();
-            String contextLaunch = launchContext;
             String requestString = null;
 
             // build the appropriate parameter string to send
-            if (contextLaunch.StartsWith("/server")) {
+            if (launchContext.StartsWith("/server")) {
                 // we're trying to load the server view
                 requestString = "<LicenseSummary Type=\"Server\" Instance=\"\"></LicenseSummary>";
-            } else if (contextLaunch.StartsWith("/device")) {
+            } else if (launchContext.StartsWith("/device")) {
                 // we're trying to load the device view
-                String deviceId = contextLaunch.Substring(contextLaunch.IndexOf(":") + 1);
-                String queryType = "Device";
+                String deviceId = launchContext.Substring(launchContext.IndexOf(":") + 1);
 
-                requestString = "<LicenseSummary Type=\"" + queryType + "\" Instance=\"" + SecurityElement.Escape(deviceId) + "\"></LicenseSummary>";
-            } else if (contextLaunch.StartsWith("/license")) {
+                requestString = "<LicenseSummary Type=\"Device\" Instance=\"" + SecurityElement.Escape(deviceId) + "\"></LicenseSummary>";
+            } else if (launchContext.StartsWith("/license")) {
                 // we're trying to load the license view
-                String licenseName = contextLaunch.Substring(contextLaunch.IndexOf(":") + 1);
+                String licenseName = launchContext.Substring(launchContext.IndexOf(":") + 1);
 
                 requestString = "<LicenseSummary Type=\"License\" Instance=\"" + SecurityElement.Escape(licenseName) + "\"></LicenseSummary>";
             }
@@ -314,8 +308,7 @@ namespace LicenseManagementConsoleGUI {
                     XmlNode licenseSummaryRoot = response.SelectSingleNode("//LicenseSummary/DataSetLicenseSummary");
 
                     if (licenseSummaryRoot != null) {
-                        String dataTableResult = licenseSummaryRoot.OuterXml;
-                        dataTableXml = dataTableResult;
+                        dataTableXml = licenseSummaryRoot.OuterXml;
                     }
                 } catch (XmlException) {
                     // this line isn't really used unless the response document is not a valid XML document
@@ -398,8 +391,7 @@ namespace LicenseManagementConsoleGUI {
         }
 
         private String parseDeviceId() {
-            String deviceId = launchContext.Substring(launchContext.IndexOf(":") + 1);
-            return deviceId;
+            return launchContext.Substring(launchContext.IndexOf(":") + 1);
         }
 
 
