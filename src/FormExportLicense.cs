@@ -691,7 +691,6 @@ namespace LicenseManagementConsoleGUI
             SsapiHelper sh = new SsapiHelper();
             String response = sh.requestInfo(message);
             sh.closeConnection();
-            sh = null;
             return response;
         }
 
@@ -746,7 +745,6 @@ namespace LicenseManagementConsoleGUI
             SsapiHelper sh = new SsapiHelper();
             String response = sh.requestInfo(message);
             sh.closeConnection();
-            sh = null;
             return response;
         }
 
@@ -1073,27 +1071,26 @@ namespace LicenseManagementConsoleGUI
                             successfulSave = true;
 
                             // Keep track of how many more licenses have been consumed by the previous export.
-                            int countIncreasedUnexported = 0;
+                            int countNewlyExported = 0;
 
                             // Update the data grid.
                             XmlNodeList nodeListExported = doc.SelectNodes("//Field[@Name='HostId']");
                             foreach (XmlNode node in nodeListExported)
                             {
-                                String nodeInnerText = node.InnerText;
-                                DataRow row = dataTableExport.Rows.Find(nodeInnerText);
+                                DataRow row = dataTableExport.Rows.Find(node.InnerText);
                                 if (row != null)
                                 {
                                     Boolean exportedValue = (Boolean)row[dataColumnExported];
                                     if (!exportedValue)
                                     {
                                         row[dataColumnExported] = true;
-                                        countIncreasedUnexported++;
+                                        countNewlyExported++;
                                     }
                                 }
                             }
 
                             // Update the global count.
-                            this.countAvailable = this.countAvailable - countIncreasedUnexported;
+                            this.countAvailable = this.countAvailable - countNewlyExported;
                             this.updateAvailableCount();
                             this.updateUnexportedCount();
 
@@ -1186,7 +1183,6 @@ namespace LicenseManagementConsoleGUI
             SsapiHelper sh = new SsapiHelper();
             String response = sh.requestInfo(message);
             sh.closeConnection();
-            sh = null;
             return response;
             
         }
@@ -1220,7 +1216,7 @@ namespace LicenseManagementConsoleGUI
             uidComposer.focusOnDeviceTextbox();
         }
 
-        #region Manage Form ExportLicenceComposeUIDForm.cs 
+        #region Manage Forms FormComposeUID and FormExportOptions
 
         /// <summary>
         /// Singleton
@@ -1295,8 +1291,8 @@ namespace LicenseManagementConsoleGUI
             bool duplicate = false;
             foreach (DataGridViewRow row in dataGridViewExport.Rows)
             {
-                String columnAccess = (String)row.Cells[ColumnUniqueId.Name].Value;
-                if (columnAccess == uid)
+                String rowUid = (String)row.Cells[ColumnUniqueId.Name].Value;
+                if (rowUid == uid)
                 {
                     duplicate = true;
                     break;
@@ -1340,8 +1336,8 @@ namespace LicenseManagementConsoleGUI
             bool duplicate = false;
             foreach (DataGridViewRow row in dataGridViewExport.Rows)
             {
-                String columnAccess = (String)row.Cells[ColumnUniqueId.Name].Value;
-                if (columnAccess == uid)
+                String rowUid = (String)row.Cells[ColumnUniqueId.Name].Value;
+                if (rowUid == uid)
                 {
                     duplicate = true;
                     break;
@@ -1565,11 +1561,10 @@ namespace LicenseManagementConsoleGUI
                     // Parse the response for the data set needed.
                     xdResponse.LoadXml(response);
                     XmlNode export = xdResponse.SelectSingleNode("//ExportLicenses");
-                    XmlAttribute export_available = export.Attributes["Available"];
-                    if (export_available != null)
+                    XmlAttribute availableAttribute = export.Attributes["Available"];
+                    if (availableAttribute != null)
                     {
-                        String availableValue = export_available.Value;
-                        this.countAvailable = Convert.ToInt32(availableValue);
+                        this.countAvailable = Convert.ToInt32(availableAttribute.Value);
                     }
                     XmlNode node = xdResponse.SelectSingleNode("//DataSetExport");
                     String xmlDataSet = node.OuterXml;
